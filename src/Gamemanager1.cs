@@ -137,9 +137,9 @@ public void incresestickspeed(){
 		fail.SetActive (false);
 	a1.SetActive(false);
     a2.SetActive(false);
-		// This keeps the highest level won, and the menu unlocks level buttons up to that index.
-		if (mainpanelscritp.levelnum > PlayerPrefs.GetInt ("levels")) {
-			PlayerPrefs.SetInt ("levels", mainpanelscritp.levelnum);
+		// This keeps the level after the highest one won, and the menu unlocks level buttons up to that index.
+		if (mainpanelscritp.levelnum + 1 > PlayerPrefs.GetInt ("levels")) {
+			PlayerPrefs.SetInt ("levels", mainpanelscritp.levelnum + 1);
 		}
 	}
 

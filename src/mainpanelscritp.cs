@@ -45,9 +45,8 @@ public class mainpanelscritp : MonoBehaviour {
 
 	// Update is called once per frame
 	void Update () {
-		// This unlocks buttons 0 through the saved levels value, so LevelsToiteract needs at least
-		// that value plus one entries.
-		for (int i = 0; i <= PlayerPrefs.GetInt ("levels"); i++) {
+		// This unlocks buttons 0 through the saved levels value, up to the last of LevelsToiteract.
+		for (int i = 0; i <= PlayerPrefs.GetInt ("levels") && i < LevelsToiteract.Length; i++) {
 			LevelsToiteract [i].GetComponent<Button> ().interactable = true;
 		}
 		// a is the level page, from 0 to 2, and next and Back keep it in that range.
