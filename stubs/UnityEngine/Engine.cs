@@ -34,7 +34,7 @@ namespace UnityEngine {
 		public static void Step() {
 			Time.deltaTime = Time.timeScale / 60f;
 			List<MonoBehaviour> scripts = All<MonoBehaviour>().ToList();
-			foreach (MonoBehaviour s in scripts.Where(s => !s.started && s.running).ToList()) {
+			foreach (MonoBehaviour s in scripts) if (!s.started && s.running) {
 				s.started = true;
 				s.send("Start");
 			}
