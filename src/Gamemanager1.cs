@@ -119,7 +119,7 @@ public class Gamemanager1 : MonoBehaviour {
 public void incresestickspeed(){
     // Every 10 points adds 1 to growth speed: a score of 25 gives count 2 and sclaingspeed 4.
     int count = socre / 10;
-    newstick.dropingspeed = 0.4f + count / 10;
+    newstick.dropingspeed = 0.4f + count / 10f;
     newstick.sclaingspeed = 2 + count;
 }
 
