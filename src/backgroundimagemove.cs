@@ -11,7 +11,7 @@ public class backgroundimagemove : MonoBehaviour {
 		if (mainpanelscritp.levelnum <= 5) {
             rand = Random.Range(0, backgroundarray.Length);
 		}
-		if (mainpanelscritp.levelnum <= 10) {
+		else if (mainpanelscritp.levelnum <= 10) {
 			rand = Random.Range(1, backgroundarray.Length);
 
     }

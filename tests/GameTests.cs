@@ -175,7 +175,7 @@ public class GameTests {
 
 	[Fact]
 	public void each_level_picks_its_background_and_the_foreground_scrolls_only_while_walking() {
-		level(0);
+		level(6);
 		int pick = backgroundimagemove.rand;
 		Assert.InRange(pick, 1, 2);
 		Assert.Equal("background" + (pick + 1), find<backgroundimagemove>().background.sprite.name);
