@@ -10,6 +10,7 @@ public class NEWSTICK : MonoBehaviour {
 	public NEWPLAYER player;
 	public float targetx;
 	public bool large = true;
+	bool kicked;
 	public float rotationangle= -90;
 	public Animator anim;
 	public float sclaingspeed=2f;
@@ -42,8 +43,9 @@ public class NEWSTICK : MonoBehaviour {
 
 		}
 
-		if (Input.GetMouseButtonUp(0) && large)
+		if (Input.GetMouseButtonUp(0) && large && !kicked)
 		{
+			kicked = true;
 			anim.SetTrigger ("kick");
 			StartCoroutine (changepressedstate());
 		}
@@ -75,6 +77,7 @@ public class NEWSTICK : MonoBehaviour {
 		yield return new WaitForSeconds (0.2f);
 		stickstand.gameObject.SetActive (false);
 		large = false;
+		kicked = false;
 		yield return new WaitForSeconds (0.6f);
 		GM.checkperfect (targetx);
 		player.GetComponent<NEWPLAYER> ().targetx = gettargetx ();

@@ -9,6 +9,7 @@ using UnityEngine;
 public class genratestick : MonoBehaviour {
 	public Gamemanager1 GM;
 	public bool large = true;
+	bool kicked;
 	public float rotationangle= -90;
 	public Animator anim;
 	public float sclaingspeed=2f;
@@ -33,8 +34,9 @@ public class genratestick : MonoBehaviour {
 			anim.SetBool ("scaling", true);
 
 		}
-		if (Input.GetMouseButtonUp(0) && large)
+		if (Input.GetMouseButtonUp(0) && large && !kicked)
 		{
+			kicked = true;
 			anim.SetTrigger ("kick");
 			StartCoroutine (changepressedstate());
 		}
@@ -51,6 +53,7 @@ public class genratestick : MonoBehaviour {
 
 		yield return new WaitForSeconds (0.2f);
 		large = false;
+		kicked = false;
 		yield return new WaitForSeconds (0.6f);
 		// This needs a NEWSTICK on this object, and gettargetx also sets the player's havetarget
 		// and onpilar.
