@@ -81,7 +81,7 @@ public class Gamemanager1 : MonoBehaviour {
 		float randomNumofblock = Random.Range(4,7);
 		pos = pos + nextcube.transform.right * (randomNumofblock);
 		//generarate new cube from the prefab
-		nextcube = Instantiate (cubetogenerate, pos,Quaternion.identity )as GameObject;//Instantiate is used to clone an exsiting object ... cubetogenerate
+		nextcube = Instantiate (cubetogenerate, pos,Quaternion.identity );//Instantiate is used to clone an exsiting object ... cubetogenerate
 		nextcube.transform.rotation = Quaternion.Euler (0f, 0f, 0f);
 		// The perfect point is detached before the random width is applied so its own size is
 		// kept, then reattached.

@@ -88,7 +88,7 @@ public class NEWPLAYER : MonoBehaviour {
 					StartCoroutine (resetstick (GM.nextcube));
 					GM.generatenextcube ();
 					// The camera aims 2.2 units past the player.
-					GM.cmmove.targetx = gameObject.transform.position.x + 2.2f;
+					GM.cmmove.targetx = transform.position.x + 2.2f;
 					GM.socre++;
 					GM.incresestickspeed ();
 					// Cleared so this arrival branch runs only once per crossing.

@@ -80,7 +80,7 @@ public class NEWSTICK : MonoBehaviour {
 		kicked = false;
 		yield return new WaitForSeconds (0.6f);
 		GM.checkperfect (targetx);
-		player.GetComponent<NEWPLAYER> ().targetx = gettargetx ();
+		player.targetx = gettargetx ();
 		GM.playermoves++;
 	}
 

@@ -35,7 +35,7 @@ public class gamemanager : MonoBehaviour {
 	}
 	public void generatenextcube(){
 		// Each new pillar sits 4 units past pos, and pos starts at 0, so the first is at x 4.
-		nextcube = Instantiate (cubetogenerate, new Vector3(pos+4f,0f,0f),Quaternion.identity )as GameObject;
+		nextcube = Instantiate (cubetogenerate, new Vector3(pos+4f,0f,0f),Quaternion.identity );
 		nextcube.transform.rotation = Quaternion.Euler (0f, 0f, 0f);
 		pos++;
 	}

@@ -60,7 +60,7 @@ public class genratestick : MonoBehaviour {
 		newplayer.GetComponent<NEWPLAYER> ().targetx = GetComponent<NEWSTICK> ().gettargetx ();
 		if (GameObject.FindObjectOfType<Gamemanager1> () != null) {
 			// The player's move target becomes the first child of this stick.
-			GameObject.FindObjectOfType<Gamemanager1> ().Player.movetarget = transform.GetChild (0).gameObject.transform;
+			GameObject.FindObjectOfType<Gamemanager1> ().Player.movetarget = transform.GetChild (0);
 			GameObject.FindObjectOfType<Gamemanager1> ().playermoves++;
 			}
 

@@ -68,15 +68,15 @@ public class player : MonoBehaviour {
 			transform.position = Vector2.MoveTowards(transform.position , movetarget.position , speed*Time.deltaTime);
 			// Reaching the stick end scores only if a pillar lies below; the next target is that
 			// pillar's first child.
-			if(movetarget.transform.tag == "stickend" && Vector2.Distance( transform.position,movetarget.position) < 0.01f)
+			if(movetarget.tag == "stickend" && Vector2.Distance( transform.position,movetarget.position) < 0.01f)
 			{
 				foreach( RaycastHit2D hits in hit1)
 				{
 					if(hits.transform.tag == "Pilar")
 					{
-						movetarget = hits.transform.GetChild(0).transform;
+						movetarget = hits.transform.GetChild(0);
 						GM.generatenextcube();
-						GM.cmmove.targetx= this.gameObject.transform.position.x+2.2f;
+						GM.cmmove.targetx= transform.position.x+2.2f;
 						GM.socre++;
 						GM.incresestickspeed();
 					}
@@ -91,7 +91,7 @@ public class player : MonoBehaviour {
 			}
 			// The looser 0.4 threshold stops the character near the pillar point before the stick
 			// is reset half a second later.
-			if(movetarget.transform.tag == "pilarpoint" && Vector2.Distance( transform.position , movetarget.position ) <0.4f)
+			if(movetarget.tag == "pilarpoint" && Vector2.Distance( transform.position , movetarget.position ) <0.4f)
 			{
 				anim.SetBool("scaling",false);
 				ofsetscript.enabled = false;
@@ -105,7 +105,7 @@ public class player : MonoBehaviour {
 	{
 		
 		yield return new WaitForSeconds(0.5f);
-		GM.Stick.resetstick(obj.transform.parent.GetChild(1).position);
+		GM.Stick.resetstick(obj.parent.GetChild(1).position);
 	}
 	public void fail()
 	{
