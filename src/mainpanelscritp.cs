@@ -23,7 +23,7 @@ public class mainpanelscritp : MonoBehaviour {
 	public static bool isadremovedp=true;
 
 	public bool sound = true;
-	int a;
+	int page;
 	// Use this for initialization
 	bool isadshow;
 
@@ -32,13 +32,14 @@ public class mainpanelscritp : MonoBehaviour {
 		Time.timeScale = 1;
 		isadshow = true;
 
-		// When playpanel.ax is set, the menu opens straight to level select and clears the flag.
-		if (playpanel.ax) {
+		// When playpanel.openlevels is set, the menu opens straight to level select and clears the
+		// flag.
+		if (playpanel.openlevels) {
 			AdsManager.Instance.HideBanner ();
 
 			lvlpanel.SetActive (true);
 
-			playpanel.ax = false;
+			playpanel.openlevels = false;
 		}
 	}
 
@@ -49,20 +50,20 @@ public class mainpanelscritp : MonoBehaviour {
 		for (int i = 0; i <= PlayerPrefs.GetInt ("levels") && i < LevelsToiteract.Length; i++) {
 			LevelsToiteract [i].GetComponent<Button> ().interactable = true;
 		}
-		// a is the level page, from 0 to 2, and next and Back keep it in that range.
-		if (a == 0) {
+		// The level page runs from 0 to 2, and next and Back keep it in that range.
+		if (page == 0) {
 			Backbtn.SetActive (false);
 			Nextbtn.SetActive (true);
 			lvlpanela.SetActive (true);
 			lvlpanelb.SetActive (false);
 			lvlpanelc.SetActive (false);
-		} else if (a == 1) {
+		} else if (page == 1) {
 			Backbtn.SetActive (true);
 			Nextbtn.SetActive (true);
 			lvlpanela.SetActive (false);
 			lvlpanelb.SetActive (true);
 			lvlpanelc.SetActive (false);
-		} else if (a == 2) {
+		} else if (page == 2) {
 			Backbtn.SetActive (true);
 			Nextbtn.SetActive (false);
 			lvlpanela.SetActive (false);
@@ -121,12 +122,12 @@ public class mainpanelscritp : MonoBehaviour {
 
 	public void next()
 	{
-		if (a == 0) {
-			a = 1;
+		if (page == 0) {
+			page = 1;
 			return;
 		}
-		if (a == 1) {
-			a = 2;
+		if (page == 1) {
+			page = 2;
 			return;
 		}
 
@@ -134,22 +135,22 @@ public class mainpanelscritp : MonoBehaviour {
 	}
 	public void Back()
 	{
-		if (a == 2) {
-			a = 1;
+		if (page == 2) {
+			page = 1;
 			return;
 		}
-		if (a == 1) {
-			a = 0;
+		if (page == 1) {
+			page = 0;
 			return;
 
 		}
 
 	}
-	public void levelselec(int a)
+	public void levelselec(int level)
 	{
 		AdsManager.Instance.ShowInterstitial ();
 
-		levelnum = a;
+		levelnum = level;
 		// Loads build index 2, so the game scene must sit at that index in build settings.
 		SceneManager.LoadScene (2);
 

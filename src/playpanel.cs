@@ -6,14 +6,14 @@ public class playpanel : MonoBehaviour {
 	public GameObject exitpanel;
 	public NEWSTICK stickscript;
 	public bool checkexit = false;
-	public static bool ax=false;
+	public static bool openlevels=false;
 
 	public GameObject paused;
 	public GameObject stick;
 	// Use this for initialization
 	void Start () {
 		Time.timeScale = 1f;	
-		ax = false;
+		openlevels = false;
 	}
 	
 	// Update is called once per frame
@@ -37,7 +37,7 @@ public class playpanel : MonoBehaviour {
 	{
 		Application.LoadLevel(1);
 		// The static flag outlives the scene load; Start clears it again in the new scene.
-		ax = true;
+		openlevels = true;
 	}
 	public void mainmenubutton()
 	{
