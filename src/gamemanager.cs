@@ -53,10 +53,10 @@ public class gamemanager : MonoBehaviour {
 				}
 				else {
 					float range = Random.Range (0.1f, 0.15f);
-					float range1 =  Random.Range (0.2f, 1.2f);
+					float depthscale =  Random.Range (0.2f, 1.2f);
 					// Depth scale is random between 0.2 and 1.2, and the pillar is then turned 90
 					// degrees about y.
-					nextcube.transform.localScale =new Vector3(1,1,range1); 
+					nextcube.transform.localScale =new Vector3(1,1,depthscale); 
 					nextcube.transform.rotation = Quaternion.Euler (0, 90, 0);
 					point ++;
 					pos = pos + 0.1f;

@@ -16,7 +16,7 @@ public class player : MonoBehaviour {
 	public Text highestscore;
 	bool isfailed=false;
 
-	RaycastHit2D[] hit1;
+	RaycastHit2D[] allhits;
 	Vector3 lastposition;
 	public offsetscript ofsetscript;
 	public GameObject playpanel;
@@ -44,9 +44,9 @@ public class player : MonoBehaviour {
 		transform.position = new Vector3( transform.position.x,2.27f,transform.position.z);
 		if(GM.socre>=1)
 		{
-			Color x = helptext.color;
-			x.a = Mathf.Lerp( x.a,0,Time.deltaTime);
-			helptext.color = x;
+			Color helpcolor = helptext.color;
+			helpcolor.a = Mathf.Lerp( helpcolor.a,0,Time.deltaTime);
+			helptext.color = helpcolor;
 		}
 		if (Mathf.Abs(Camera.main.transform.position.x - transform.position.x ) > 3)
 		{
@@ -54,7 +54,7 @@ public class player : MonoBehaviour {
 		}
 		// All hits are kept so the landing check below can find a pillar even when another
 		// collider is hit first.
-		hit1 = Physics2D.RaycastAll(raycaster.position,Vector2.up*-5);
+		allhits = Physics2D.RaycastAll(raycaster.position,Vector2.up*-5);
 		
 		RaycastHit2D hit = Physics2D.Raycast(raycaster.position , Vector2.up*-5);
 		if(!hit)
@@ -70,7 +70,7 @@ public class player : MonoBehaviour {
 			// pillar's first child.
 			if(movetarget.tag == "stickend" && Vector2.Distance( transform.position,movetarget.position) < 0.01f)
 			{
-				foreach( RaycastHit2D hits in hit1)
+				foreach( RaycastHit2D hits in allhits)
 				{
 					if(hits.transform.tag == "Pilar")
 					{
@@ -115,9 +115,9 @@ public class player : MonoBehaviour {
 		{
 			PlayerPrefs.SetInt("best", GM.socre);
 		}
-		int hits = PlayerPrefs.GetInt("best");
+		int best = PlayerPrefs.GetInt("best");
 		
-			if(GM.socre > hits)
+			if(GM.socre > best)
 		{
           PlayerPrefs.SetInt("best", GM.socre);
         }
