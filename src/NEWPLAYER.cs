@@ -131,7 +131,6 @@ public class NEWPLAYER : MonoBehaviour {
         }
 
         PlayerPrefs.SetInt("cherry", cherrycount);
-			PlayerPrefs.SetInt ("cherry", cherrycount);
         cherrycount = PlayerPrefs.GetInt("cherry");
 
         int best = PlayerPrefs.GetInt("best");
